@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class BackButton : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	/// <summary>
+	/// Quits on Escape release; Application.Quit does nothing inside the editor.
+	/// </summary>
+	void FixedUpdate () {
+	
+		if(Input.GetKeyUp(KeyCode.Escape))
+		{
+			Application.Quit();
+		}
+	}
+}

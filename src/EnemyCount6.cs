@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class EnemyCount6 : MonoBehaviour
+{
+	void Update ()
+	{
+		GameObject go = GameObject.FindWithTag("Enemy");
+ 
+        // Stays true every frame once no Enemy-tagged object is left, so the load is called again
+        // each frame.
+        if(go == null)
+        {
+            //No enemy, so go to the next scene
+            ChangeLevelSix();
+        }
+	} 
+
+
+	private void ChangeLevelSix ()
+	{
+		
+		AutoFade.LoadLevel(8, 3, 1, Color.black);
+	
+	}
+}
