@@ -10,7 +10,7 @@ public class BackButton : MonoBehaviour {
 	/// <summary>
 	/// Quits on Escape release; Application.Quit does nothing inside the editor.
 	/// </summary>
-	void FixedUpdate () {
+	void Update () {
 	
 		if(Input.GetKeyUp(KeyCode.Escape))
 		{

@@ -125,11 +125,12 @@ public class ShooterTests : Scene
 	[Fact]
 	public void EscapeQuits()
 	{
+		// At 240 frames a second most frames hold no fixed step of 0.02 s.
 		Program.Build(11, false);
-		Run(Frame);
+		Engine.Frame(1f / 240f);
 		Assert.False(Application.quitting);
 		Input.Press("Escape");
-		Run(Frame);
+		Engine.Frame(1f / 240f);
 		Assert.True(Application.quitting);
 	}
 

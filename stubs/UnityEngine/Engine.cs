@@ -15,13 +15,15 @@ namespace UnityEngine
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<(MonoBehaviour owner, IEnumerator routine, float at, int frame)> routines = new();
 		static int frame;
+		static float fixedTime;
 
 		/// <summary>The scene's objects, in the order they were made.</summary>
 		public static IReadOnlyList<GameObject> Objects => objects;
 
 		/// <summary>
-		/// One frame: Start for what has not started, then Update, FixedUpdate, the coroutines that
-		/// are due, OnGUI; then a level load and the removal of destroyed objects.
+		/// One frame: Start for what has not started, then Update, FixedUpdate once for each fixed
+		/// step of 0.02 s that is due, the coroutines that are due, OnGUI; then a level load and the
+		/// removal of destroyed objects.
 		/// </summary>
 		public static void Frame(float deltaTime)
 		{
@@ -34,7 +36,8 @@ namespace UnityEngine
 				Call(b, "Start");
 			}
 			Each("Update");
-			Each("FixedUpdate");
+			for (; fixedTime + 0.02f <= Time.time; fixedTime += 0.02f)
+				Each("FixedUpdate");
 			foreach (var r in routines.Where(r => r.frame < frame && r.at <= Time.time).ToList())
 			{
 				routines.Remove(r);
@@ -58,7 +61,7 @@ namespace UnityEngine
 			objects.ForEach(Object.Destroy);
 			objects.Clear();
 			routines.Clear();
-			Time.time = 0f;
+			Time.time = fixedTime = 0f;
 			Input.held.Clear();
 			Input.EndFrame();
 			GUI.Reset();
