@@ -70,7 +70,7 @@ public class Player : MonoBehaviour {
 						Vector3 temp = new Vector3(transform.position.x, transform.position.y + ((transform.localScale.y) / 2));
 
 						//Instantiate projectile
-						Instantiate(ProjectilePrefab, transform.position, Quaternion.identity);
+						Instantiate(ProjectilePrefab, temp, Quaternion.identity);
 			}
 		
 		

@@ -38,7 +38,7 @@ public class ShooterTests : Scene
 	}
 
 	[Fact]
-	public void ShipMovesWithHorizontalInsideTheBoundsAndFiresAtItself()
+	public void ShipMovesWithHorizontalInsideTheBoundsAndFiresFromAboveItself()
 	{
 		Program.Build(2, false);
 		Transform ship = Find("Ship").transform;
@@ -53,7 +53,7 @@ public class ShooterTests : Scene
 		Input.Hold("Horizontal", 0f);
 		Input.Press("Fire1");
 		Run(Frame);
-		Assert.Equal(ship.position, Find("Projectile(Clone)").transform.position);
+		Assert.Equal(ship.position + new Vector3(0f, ship.localScale.y / 2f, 0f), Find("Projectile(Clone)").transform.position);
 		Assert.True(Find("Projectile(Clone)").GetComponent<EnemyHit>());
 	}
 
