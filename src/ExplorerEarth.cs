@@ -584,9 +584,9 @@ public class ExplorerEarth : MonoBehaviour
 			}
 		}
 
-		// A lone "-" or "." is skipped here because float.Parse would throw on it while the user
-		// is still typing.
-		if (latitudeM != string.Empty && latitudeM != "-" && latitudeM != ".")
+		// Text that is not a number yet, such as a lone "-" or "." while the user is still typing,
+		// or "1-2", is skipped here because float.Parse would throw on it.
+		if (latitudeM != string.Empty && latitudeM != "-" && latitudeM != "." && float.TryParse(latitudeM, out _))
 		{
 	        if (float.Parse(latitudeM) > 90f)
 	        {
@@ -599,7 +599,7 @@ public class ExplorerEarth : MonoBehaviour
 			}
 		}
 		
-		if (longitudeM != string.Empty && longitudeM != "-" && longitudeM != ".")
+		if (longitudeM != string.Empty && longitudeM != "-" && longitudeM != "." && float.TryParse(longitudeM, out _))
 		{
 			if (float.Parse(longitudeM) > 180f)
 			{
@@ -612,7 +612,7 @@ public class ExplorerEarth : MonoBehaviour
 			}
 		}
 		
-		if (latitudeM != string.Empty && latitudeM != "-" && latitudeM != "." && longitudeM != string.Empty && longitudeM != "-" && longitudeM != ".")
+		if (latitudeM != string.Empty && latitudeM != "-" && latitudeM != "." && longitudeM != string.Empty && longitudeM != "-" && longitudeM != "." && float.TryParse(latitudeM, out _) && float.TryParse(longitudeM, out _))
 		{
 			// Latitude maps to z and longitude to x, each scaled from degrees to units.
 			var lat = (float)double.Parse(latitudeM) * ScaleFactorLength;

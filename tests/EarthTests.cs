@@ -131,6 +131,12 @@ public class EarthTests : Scene
 		var (lat, lon) = Hud();
 		Assert.Equal(90.0, lat, 0.2);
 		Assert.Equal(-20.0, lon, 0.2);
+		// A malformed latitude is not searched for, and the rest of the frame still runs.
+		TypeInto(100f, 110f, "1-2");
+		view.position = new Vector3(100f, 150f, 0f);
+		Run(Frame);
+		Assert.Equal(new Vector3(100f, 150f, 0f), view.position);
+		Assert.Contains(GUI.shown, s => s.text.StartsWith("Altitude:") && s.text.EndsWith(" km"));
 	}
 
 	[Fact]
