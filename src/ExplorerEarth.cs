@@ -329,15 +329,12 @@ public class ExplorerEarth : MonoBehaviour
 		
 		if (Input.GetAxis("Mouse ScrollWheel") > dTemp)
 		{
-			// The post-increment uses the current speed for this scroll step and then raises it by
-			// one. When speedChange is on, the altitude bands below overwrite it again in the same
-			// frame.
-			transform.position = transform.position + Camera.main.transform.forward * navigationSpeed++;
+			transform.position = transform.position + Camera.main.transform.forward * navigationSpeed;
 	 	}
 
 		if (Input.GetAxis("Mouse ScrollWheel") < dTemp)
 		{
-			transform.position = transform.position - Camera.main.transform.forward * navigationSpeed++;
+			transform.position = transform.position - Camera.main.transform.forward * navigationSpeed;
 	 	}
 
 		if (Input.GetMouseButton(2))
