@@ -764,11 +764,11 @@ public class ExplorerEarth : MonoBehaviour
 		       		// exactly.
 		       		if (location == cList3[l].Split(spaceChar)[0].ToString())
 		        	{
-						string lng = cList3[l].Split(spaceChar)[1].ToString();
-						string lat = cList3[l].Split(spaceChar)[2].ToString();
+						string lat = cList3[l].Split(spaceChar)[1].ToString();
+						string lng = cList3[l].Split(spaceChar)[2].ToString();
 	        			// The second token is scaled onto z and the third onto x, in units per
 	        			// degree.
-	        			transform.position = Vector3.Lerp(transform.position, new Vector3(float.Parse(lat) * (totalEarthWidth / WorldWidth), mainTerrain.SampleHeight(transform.position) + maxHeight * 0.05f + mainTerrain.transform.position.y, float.Parse(lng) * (totalEarthLength / WorldLength)), Time.deltaTime * surfingSpeed);
+	        			transform.position = Vector3.Lerp(transform.position, new Vector3(float.Parse(lng) * ScaleFactorWidth, mainTerrain.SampleHeight(transform.position) + maxHeight * 0.05f + mainTerrain.transform.position.y, float.Parse(lat) * ScaleFactorLength), Time.deltaTime * surfingSpeed);
 		        	}
 		        	
 					// The search ends at the first name containing the text, even when the exact
