@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Text.RegularExpressions;
-using System.Collections.Generic;
 
 [RequireComponent(typeof(Rigidbody), typeof(SphereCollider), typeof(MouseLookCustom))]
 
@@ -249,9 +248,7 @@ public class ExplorerEarth : MonoBehaviour
 			mainTerrain = Terrain.activeTerrain;
 		}
 		
-		GameObject go = transform.gameObject;
-		SphereCollider sphereCollider = go.GetComponent<SphereCollider>();
-		sphereCollider.radius = 0.25f;
+		gameObject.GetComponent<SphereCollider>().radius = 0.25f;
 		listTXT = (TextAsset)Resources.Load("CountryList");
 		logo = (Texture2D)Resources.Load("Logo/Logo");
 		
@@ -735,20 +732,9 @@ public class ExplorerEarth : MonoBehaviour
 			transform.position = Vector3.Lerp(transform.position, new Vector3(0f, (totalEarthWidth / 4f), 0f), Time.deltaTime * 1f);
 		}
 		
-		var lineChar = System.Convert.ToChar("\n");
-		var spaceChar = System.Convert.ToChar(" ");
-		
 		// CountryList is read by the same index as countryList, so its lines must stay in the same
 		// order. Each line is expected to hold the name, then two numbers separated by spaces.
-		string[] tmpList = listTXT.text.Split(lineChar);
-		List<string> countryStringList = new List<string>();
-
-		foreach (string s in tmpList)
-		{
-			countryStringList.Add(s);
-		}
-
-		string[] cList3 = countryStringList.ToArray();
+		string[] countryLines = listTXT.text.Split('\n');
 		
 		if (location != string.Empty)
 		{
@@ -762,10 +748,10 @@ public class ExplorerEarth : MonoBehaviour
 				{
 		       		// The glide runs only when the first token of the line equals the typed text
 		       		// exactly.
-		       		if (location == cList3[l].Split(spaceChar)[0].ToString())
+		       		if (location == countryLines[l].Split(' ')[0])
 		        	{
-						string lat = cList3[l].Split(spaceChar)[1].ToString();
-						string lng = cList3[l].Split(spaceChar)[2].ToString();
+						string lat = countryLines[l].Split(' ')[1];
+						string lng = countryLines[l].Split(' ')[2];
 	        			// The second token is scaled onto z and the third onto x, in units per
 	        			// degree.
 	        			transform.position = Vector3.Lerp(transform.position, new Vector3(float.Parse(lng) * ScaleFactorWidth, mainTerrain.SampleHeight(transform.position) + maxHeight * 0.05f + mainTerrain.transform.position.y, float.Parse(lat) * ScaleFactorLength), Time.deltaTime * surfingSpeed);
