@@ -41,7 +41,7 @@ public class ExplorerEarth : MonoBehaviour
 	private float speedFactor;
 	private float dragSpeedFactor;
 	private float heightPos;
-	private double dTemp = 0;
+	private double scrollThreshold = 0;
 	private float ScaleFactorLength;
 	private float ScaleFactorWidth;
 	private float ScaleFactorX;
@@ -324,12 +324,12 @@ public class ExplorerEarth : MonoBehaviour
 			RenderSettings.fogDensity = fogDenseNormalized;
 		}
 		
-		if (Input.GetAxis("Mouse ScrollWheel") > dTemp)
+		if (Input.GetAxis("Mouse ScrollWheel") > scrollThreshold)
 		{
 			transform.position = transform.position + Camera.main.transform.forward * navigationSpeed;
 	 	}
 
-		if (Input.GetAxis("Mouse ScrollWheel") < dTemp)
+		if (Input.GetAxis("Mouse ScrollWheel") < scrollThreshold)
 		{
 			transform.position = transform.position - Camera.main.transform.forward * navigationSpeed;
 	 	}
@@ -742,9 +742,9 @@ public class ExplorerEarth : MonoBehaviour
 			{
 				// The typed text matches as a substring anywhere in a name, so "IGER" first hits
 				// NIGER.
-				int lTemp = countryList[l].IndexOf(location);
+				int matchIndex = countryList[l].IndexOf(location);
 				
-				if (lTemp > -1)
+				if (matchIndex > -1)
 				{
 		       		// The glide runs only when the first token of the line equals the typed text
 		       		// exactly.

@@ -67,10 +67,10 @@ public class Player : MonoBehaviour {
 			if(Input.GetButtonDown("Fire1"))
 			{
 						//Set projectile y position to not spawn over player
-						Vector3 temp = new Vector3(transform.position.x, transform.position.y + ((transform.localScale.y) / 2));
+						Vector3 projectilePosition = new Vector3(transform.position.x, transform.position.y + ((transform.localScale.y) / 2));
 
 						//Instantiate projectile
-						Instantiate(ProjectilePrefab, temp, Quaternion.identity);
+						Instantiate(ProjectilePrefab, projectilePosition, Quaternion.identity);
 			}
 		
 		
