@@ -636,7 +636,7 @@ public class ExplorerEarth : MonoBehaviour
 		
 		if (transform.position.y - mainTerrain.transform.position.y <= totalEarthWidth / 100f)
 		{
-			umfF = umf * 1f;
+			umfF = umf;
 			heightF = " m";
 			height = Mathf.Round((transform.position.y - earthLand.transform.position.y) * umfF) - Mathf.Round(deltaheight);
 		}
@@ -645,7 +645,7 @@ public class ExplorerEarth : MonoBehaviour
 		// show as 0 km.
 		if (height <= 1f)
 		{
-			umfF = umf * 1f;
+			umfF = umf;
 			heightF = " m";
 			height = Mathf.Round((transform.position.y - earthLand.transform.position.y) * umfF) - Mathf.Round(deltaheight);
 		}
@@ -655,10 +655,6 @@ public class ExplorerEarth : MonoBehaviour
 			// The glide targets the terrain's centre, 10 units above its base, and continues each
 			// frame until manual movement clears goTerrain.
 			transform.position = Vector3.Lerp(transform.position, new Vector3(mainTerrain.transform.position.x + mainTerrain.terrainData.size.x * 0.5f, mainTerrain.transform.position.y + 10f, mainTerrain.transform.position.z + mainTerrain.terrainData.size.z * 0.5f), Time.deltaTime * surfingSpeed);
-		}
-		else
-		{
-			transform.position *= 1f;
 		}
 		
 		// The cursor is hidden while any mouse button or movement key is held.
@@ -722,14 +718,13 @@ public class ExplorerEarth : MonoBehaviour
 
 		if (Input.GetMouseButton(2) || Input.GetAxis("Vertical") != 0f || Input.GetAxis("Horizontal") != 0f)
 		{
-			transform.position *= 1f;
 			location = Stop;
 		}
 
 		// Typing EARTH glides back to the centre at a quarter of the Earth's width.
 		if (location == "EARTH")
 		{
-			transform.position = Vector3.Lerp(transform.position, new Vector3(0f, (totalEarthWidth / 4f), 0f), Time.deltaTime * 1f);
+			transform.position = Vector3.Lerp(transform.position, new Vector3(0f, (totalEarthWidth / 4f), 0f), Time.deltaTime);
 		}
 		
 		// CountryList is read by the same index as countryList, so its lines must stay in the same
